@@ -528,7 +528,7 @@ public class VehicleSelection : MonoBehaviour
             PlayerPrefs.SetInt("SelectedVehicle", 5);
             PlayerPrefs.SetInt("TransportMoney", transportMoney5);
 
-            animationManager.playLevelSelect();
+            animationManager.playLevelSelectAnim();
             menuManager.goLevelSelect();
         }
     }

@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// The scenes, made in code as Unity would load them from the scene files: the scripts in the order
+/// their Awake needs, fields wired by one rule, and the few inspector numbers.
+/// </summary>
+public static class Scenes
+{
+    public static string ConsentUrl;
+    public static string AdSelectorUrl;
+
+    static readonly Dictionary<string, int> arraySizes = new Dictionary<string, int>
+    {
+        { "LevelSelection.button", 29 },
+        { "VehicleSelection.vehicles", 5 },
+        { "LifeManager.cargo", 10 },
+    };
+
+    public static void Register()
+    {
+        Engine.RegisterScene(0, "Start", BuildStart);
+        Engine.RegisterScene(1, "MainMenu", BuildMenu);
+        for (int i = 2; i <= 5; i++)
+        {
+            Engine.RegisterScene(i, "TruckLevel" + (i - 1), BuildTruckLevel);
+        }
+        Engine.RegisterScene(6, "CarLoading", BuildCarLoading);
+    }
+
+    static void BuildStart()
+    {
+        Scene s = new Scene();
+        Consent consent = s.Add<Consent>();
+        GoogleAnalyticsV4 analytics = s.Add<GoogleAnalyticsV4>();
+        s.Attach<Analytics>(analytics.gameObject);
+        consent.dialogPanel = s.Inactive(new GameObject("dialogPanel"));
+        consent.gav4 = s.Inactive(analytics.gameObject);
+        consent.facebookactivator = s.Inactive(s.Add<FBActivator>().gameObject);
+        consent.admanager = s.Inactive(s.Add<AdManager>().gameObject);
+        consent.mainmenuloader = s.Inactive(s.Add<MainMenuLoader>().gameObject);
+        AdSelector selector = s.Add<AdSelector>();
+        s.Wire();
+        consent.jsonLink = ConsentUrl ?? consent.jsonLink;
+        selector.webURL = AdSelectorUrl;
+    }
+
+    static void BuildMenu()
+    {
+        Scene s = new Scene();
+        SoundManager sound = s.Add<SoundManager>();
+        MainMenuMusicFade music = s.Add<MainMenuMusicFade>();
+        s.Add<MenuManager>();
+        s.Add<AnimationManager>();
+        VehicleSelection vehicles = s.Add<VehicleSelection>();
+        s.Add<LevelSelection>();
+        s.Add<LevelLoader>();
+        s.Add<KeyGeneratorManager>();
+        s.Add<SettingsMenu>();
+        RewardAdManager reward = s.Add<RewardAdManager>();
+        s.Add<RateDialog>();
+        s.Add<SocialSubscription>();
+        s.Add<Cookies>();
+        s.Add<InfoDialogManager>();
+        s.Add<ResolutionPicker>();
+        s.Add<SoundManagerInterface>();
+        s.Add<MouseRotateObject>();
+        s.Add<Rotator>();
+        s.Wire();
+
+        vehicles.vehicle1Price = 500;
+        vehicles.vehicle2Price = 1000;
+        vehicles.vehicle3Price = 2000;
+        vehicles.vehicle4Price = 3000;
+        vehicles.vehicle5Price = 5000;
+        vehicles.transportMoney0 = 100;
+        vehicles.transportMoney1 = 150;
+        vehicles.transportMoney2 = 200;
+        vehicles.transportMoney3 = 250;
+        vehicles.transportMoney4 = 300;
+        vehicles.transportMoney5 = 400;
+        reward.rewardMoney1 = 100;
+        reward.rewardMoney2 = 200;
+        reward.rewardMoney3 = 300;
+        music.FadeDuration = 2f;
+        sound.FadeDuration = 2f;
+    }
+
+    static void BuildTruckLevel()
+    {
+        Scene s = new Scene();
+        s.Add<GameManager>();
+        s.Add<InGameCanvasManager>();
+        LifeManager life = s.Add<LifeManager>();
+        s.Add<Timer>();
+        CargoActivator cargo = s.Add<CargoActivator>();
+        s.Add<ObjectRelocation>();
+        s.Add<OptimizationManager>();
+        FadeInOutManager fade = s.Add<FadeInOutManager>();
+        s.Add<ControlsDialogManager>();
+        s.Add<EasterEggManager>();
+        s.Add<FinishManager>();
+        PLayerToCarSwitcher switcher = s.Add<PLayerToCarSwitcher>();
+        s.Add<ModelSwitcher>();
+        s.Add<RCC_Camera>();
+        s.Add<TriggerDetector>();
+        s.Add<CargoCollisionDetector>();
+        RCC_ChasisCamera chassis = s.Add<RCC_ChasisCamera>();
+        s.Add<SoundManagerInterface>();
+        s.Wire();
+
+        life.truck.AddComponent<Rigidbody>();
+        foreach (GameObject c in life.cargo)
+        {
+            c.AddComponent<Rigidbody>();
+        }
+        chassis.gameObject.AddComponent<Rigidbody>();
+        switcher.truckController.gameObject.AddComponent<Rigidbody>();
+        switcher.redCarController.gameObject.AddComponent<Rigidbody>();
+        foreach (GameObject g in new[] { cargo.Cargo0, cargo.Cargo0Static, cargo.Cargo1, cargo.Cargo1Static, cargo.Cargo2,
+            cargo.Cargo2Static, cargo.Cargo3, cargo.Cargo3Static, cargo.Cargo4, cargo.Cargo4Static, cargo.raceCar })
+        {
+            g.SetActive(false);
+        }
+        fade.fadeTime = 1f;
+    }
+
+    static void BuildCarLoading()
+    {
+        Scene s = new Scene();
+        s.Add<GameManager>();
+        s.Add<InGameCanvasManager>();
+        s.Add<Timer>();
+        s.Add<OptimizationManager>();
+        FadeInOutManager fade = s.Add<FadeInOutManager>();
+        s.Add<ControlsDialogManager>();
+        ParkingManager parking = s.Add<ParkingManager>();
+        s.Add<ParkingDetector>();
+        s.Add<RCC_Camera>();
+        s.Wire();
+
+        foreach (GameObject car in new[] { parking.car1, parking.car2, parking.car3 })
+        {
+            car.AddComponent<RCC_CarControllerV3>();
+            car.AddComponent<Rigidbody>();
+        }
+        fade.fadeTime = 1f;
+    }
+
+    /// <summary>
+    /// One scene's scripts, each on an object of its own named after it.
+    /// </summary>
+    sealed class Scene
+    {
+        readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
+        readonly List<Component> kept = new List<Component>(Engine.Components());
+        int made;
+
+        public T Add<T>() where T : MonoBehaviour => Attach<T>(new GameObject(typeof(T).Name));
+
+        public T Attach<T>(GameObject holder) where T : MonoBehaviour
+        {
+            T script = holder.AddComponent<T>();
+            scripts.Add(script);
+            return script;
+        }
+
+        public GameObject Inactive(GameObject g)
+        {
+            g.SetActive(false);
+            return g;
+        }
+
+        /// <summary>
+        /// A null public field of a script's type gets this scene's script, or a kept one; one of
+        /// another engine or plug-in type gets a new active object named after the field, standing
+        /// at its own place and holding that component (an asset gets a blank placeholder); an
+        /// array gets the size the scripts index.
+        /// </summary>
+        public void Wire()
+        {
+            foreach (MonoBehaviour script in scripts.ToArray())
+            {
+                foreach (FieldInfo f in script.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    if (f.GetValue(script) != null)
+                    {
+                        continue;
+                    }
+                    if (f.FieldType.IsArray && arraySizes.TryGetValue(script.GetType().Name + "." + f.Name, out int size))
+                    {
+                        Array items = Array.CreateInstance(f.FieldType.GetElementType(), size);
+                        for (int i = 0; i < size; i++)
+                        {
+                            items.SetValue(Make(f.FieldType.GetElementType(), f.Name + i), i);
+                        }
+                        f.SetValue(script, items);
+                    }
+                    else if (typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType))
+                    {
+                        f.SetValue(script, Make(f.FieldType, f.Name));
+                    }
+                }
+            }
+        }
+
+        UnityEngine.Object Make(Type type, string name)
+        {
+            foreach (Component script in new List<Component>(scripts).Concat(kept))
+            {
+                if (type.IsInstanceOfType(script) && script is MonoBehaviour)
+                {
+                    return script;
+                }
+            }
+            if (!typeof(GameObject).IsAssignableFrom(type) && !typeof(Component).IsAssignableFrom(type))
+            {
+                UnityEngine.Object asset = (UnityEngine.Object)Activator.CreateInstance(type);
+                asset.name = name;
+                return asset;
+            }
+            GameObject g = new GameObject(name);
+            g.transform.position = new Vector3(++made, 0f, 0f);
+            if (type == typeof(GameObject))
+            {
+                return g;
+            }
+            return type == typeof(Transform) ? g.transform : g.AddComponent(type);
+        }
+    }
+}

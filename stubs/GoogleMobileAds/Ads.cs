@@ -1,0 +1,162 @@
+// Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): no ad network. Each request is answered
+// at once, with a test ad while AdServer.ServesAds is on, else with a failure; a shown ad is used up
+// before its events are raised. Only what the game's scripts call.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// The stand-in's one switch (not SDK API): whether requests are filled.
+    /// </summary>
+    public static class AdServer
+    {
+        public static bool ServesAds = true;
+
+        internal static bool Fill(string what, AdRequest request)
+        {
+            Debug.Log("Ads: " + what + " request" + request + (ServesAds ? ", loaded" : ", no fill"));
+            return ServesAds;
+        }
+    }
+
+    public class AdRequest
+    {
+        readonly Dictionary<string, string> extras;
+
+        AdRequest(Dictionary<string, string> extras)
+        {
+            this.extras = extras;
+        }
+
+        public override string ToString()
+        {
+            string s = string.Empty;
+            foreach (KeyValuePair<string, string> e in extras)
+            {
+                s += " " + e.Key + "=" + e.Value;
+            }
+            return s;
+        }
+
+        public class Builder
+        {
+            readonly Dictionary<string, string> extras = new Dictionary<string, string>();
+
+            public Builder AddExtra(string key, string value)
+            {
+                extras[key] = value;
+                return this;
+            }
+
+            public AdRequest Build() => new AdRequest(new Dictionary<string, string>(extras));
+        }
+    }
+
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+        public string Message { get; set; }
+    }
+
+    public class Reward : EventArgs
+    {
+        public string Type { get; set; }
+
+        public double Amount { get; set; }
+    }
+
+    public class AdSize
+    {
+    }
+
+    public class CustomNativeEventArgs : EventArgs
+    {
+    }
+
+    public class InterstitialAd
+    {
+        readonly string adUnitId;
+        bool loaded;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdClosed;
+
+        public InterstitialAd(string adUnitId)
+        {
+            this.adUnitId = adUnitId;
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = AdServer.Fill("interstitial " + adUnitId, request);
+            if (loaded)
+            {
+                OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            }
+            else
+            {
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+            }
+        }
+
+        public bool IsLoaded() => loaded;
+
+        public void Show()
+        {
+            if (loaded)
+            {
+                loaded = false;
+                Debug.Log("Ads: interstitial shown");
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public void Destroy() => loaded = false;
+    }
+
+    public class RewardBasedVideoAd
+    {
+        static RewardBasedVideoAd instance;
+        bool loaded;
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<Reward> OnAdRewarded;
+        public event EventHandler<EventArgs> OnAdClosed;
+
+        public static RewardBasedVideoAd Instance => instance ?? (instance = new RewardBasedVideoAd());
+
+        internal static void Reset() => instance = null;
+
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            loaded = AdServer.Fill("rewarded video " + adUnitId, request);
+            if (loaded)
+            {
+                OnAdLoaded?.Invoke(this, EventArgs.Empty);
+            }
+            else
+            {
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
+            }
+        }
+
+        public bool IsLoaded() => loaded;
+
+        /// <summary>
+        /// The video is watched to its end: rewarded, then closed.
+        /// </summary>
+        public void Show()
+        {
+            if (loaded)
+            {
+                loaded = false;
+                Debug.Log("Ads: rewarded video shown");
+                OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+                OnAdClosed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+    }
+}

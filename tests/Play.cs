@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the example host from scene 0 on a new engine (consent stored beforehand unless a test
+/// says otherwise) and carries out a player's commands, keeping what the run prints.
+/// </summary>
+public abstract class Play : IDisposable
+{
+    protected const string Refused = "http://127.0.0.1:9/";
+
+    readonly StringWriter output = new StringWriter();
+    readonly TextWriter console = Console.Out;
+    readonly List<HttpListener> servers = new List<HttpListener>();
+    Host host;
+
+    protected Play()
+    {
+        Console.SetOut(output);
+    }
+
+    public void Dispose()
+    {
+        Console.SetOut(console);
+        servers.ForEach(s => s.Close());
+    }
+
+    protected string Output => output.ToString();
+
+    protected void Start(string prefs = "{\"Consent\":1}", string consentUrl = Refused, string adSelectorUrl = null)
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllText(file, prefs);
+        host = new Host(file, consentUrl, adSelectorUrl);
+    }
+
+    protected void Do(params string[] commands)
+    {
+        foreach (string c in commands)
+        {
+            host.Execute(c);
+        }
+    }
+
+    protected string Get(string path)
+    {
+        int from = output.GetStringBuilder().Length;
+        host.Execute("get " + path);
+        string printed = output.ToString().Substring(from);
+        return printed.Substring(printed.IndexOf(" = ") + 3).Trim();
+    }
+
+    protected static int Pref(string key) => PlayerPrefs.GetInt(key);
+
+    /// <summary>
+    /// From the menu into a truck level (scene 2) through a level button, past the controls
+    /// dialog.
+    /// </summary>
+    protected void PlayLevel(int level = 501, int timer = 120, int money = 50, int section = 11, int scene = 2, bool pickControls = true)
+    {
+        Do("click LevelLoader.LevelID " + level, "click LevelSelection.setTimer " + timer, "click LevelSelection.setLevelMoney " + money,
+            "click LevelSelection.setMapSection " + section, "click LevelLoader.LevelSceneName " + scene, "wait 0.5");
+        if (pickControls)
+        {
+            Do("click ControlsDialogManager.selectArrows");
+        }
+    }
+
+    /// <summary>
+    /// A level finished through checkpoint 1, then back to the menu by Next.
+    /// </summary>
+    protected void EarnInLevel(int money, int level = 501)
+    {
+        PlayLevel(level, money: money);
+        Do("trigger TriggerDetector Checkpoint1", "trigger TriggerDetector Parking", "click InGameCanvasManager.goNextLevel", "wait 0.1");
+    }
+
+    /// <summary>
+    /// A local HTTP server on 127.0.0.1 that answers every GET with the body.
+    /// </summary>
+    protected string Serve(string body)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        HttpListener server = new HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        server.Start();
+        servers.Add(server);
+        Task.Run(async () =>
+        {
+            while (server.IsListening)
+            {
+                HttpListenerContext context = await server.GetContextAsync();
+                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        });
+        return "http://127.0.0.1:" + port + "/";
+    }
+}
