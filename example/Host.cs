@@ -16,7 +16,7 @@ public sealed class Host
     const BindingFlags Members = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
     /// <summary>
-    /// A new engine with the scenes registered; scene 0 is loaded and runs for 0.1 s.
+    /// A new engine with the prefs read and the scenes registered.
     /// </summary>
     public Host(string prefsFile, string consentUrl, string adSelectorUrl)
     {
@@ -25,6 +25,13 @@ public sealed class Host
         Scenes.ConsentUrl = consentUrl;
         Scenes.AdSelectorUrl = adSelectorUrl;
         Scenes.Register();
+    }
+
+    /// <summary>
+    /// Loads scene 0 and runs it for 0.1 s.
+    /// </summary>
+    public void Start()
+    {
         SceneManager.LoadScene(0);
         Wait(0.1f);
     }

@@ -35,6 +35,7 @@ public static class Program
             return 2;
         }
         Host host = new Host(prefs, consentUrl, adSelectorUrl);
+        host.Start();
         string line;
         while ((line = Console.ReadLine()) != null && host.Execute(line))
         {

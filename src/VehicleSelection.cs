@@ -151,6 +151,8 @@ public class VehicleSelection : MonoBehaviour
     {
         // Reset UI
         priceText.text = string.Empty;
+        // Picks up an unlock stored elsewhere, such as by the key generator, in the same visit.
+        vehicle5Unlocked = PlayerPrefs.GetInt("Vehicle5Unlocked");
 
         moneyText.text = "$" + money;
         RewardAdManager.instance.money = money;

@@ -23,6 +23,9 @@ public abstract class Play : IDisposable
     readonly TextWriter console = Console.Out;
     readonly List<HttpListener> servers = new List<HttpListener>();
     Host host;
+    string file;
+    string consentUrl;
+    string adSelectorUrl;
 
     protected Play()
     {
@@ -37,11 +40,30 @@ public abstract class Play : IDisposable
 
     protected string Output => output.ToString();
 
-    protected void Start(string prefs = "{\"Consent\":1}", string consentUrl = Refused, string adSelectorUrl = null)
+    protected static int Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex;
+
+    /// <summary>
+    /// A first launch with these prefs stored (consent 1 by default): scene 0 and 0.1 s of play.
+    /// </summary>
+    protected void Start(string prefs = "{\"Consent\":1}", string consentUrl = Refused, string adSelectorUrl = null, bool ads = true)
     {
-        string file = Path.GetTempFileName();
+        file = Path.GetTempFileName();
         File.WriteAllText(file, prefs);
+        this.consentUrl = consentUrl;
+        this.adSelectorUrl = adSelectorUrl;
+        Launch(ads);
+    }
+
+    /// <summary>
+    /// The game started again on the same device: the prefs file survives.
+    /// </summary>
+    protected void Restart() => Launch(true);
+
+    void Launch(bool ads)
+    {
         host = new Host(file, consentUrl, adSelectorUrl);
+        GoogleMobileAds.Api.AdServer.ServesAds = ads;
+        host.Start();
     }
 
     protected void Do(params string[] commands)
@@ -59,6 +81,10 @@ public abstract class Play : IDisposable
         string printed = output.ToString().Substring(from);
         return printed.Substring(printed.IndexOf(" = ") + 3).Trim();
     }
+
+    protected bool Active(string path) => Get(path + ".gameObject.activeSelf") == "True";
+
+    protected int Count(string printed) => Output.Split(printed).Length - 1;
 
     protected static int Pref(string key) => PlayerPrefs.GetInt(key);
 
@@ -83,6 +109,16 @@ public abstract class Play : IDisposable
     {
         PlayLevel(level, money: money);
         Do("trigger TriggerDetector Checkpoint1", "trigger TriggerDetector Parking", "click InGameCanvasManager.goNextLevel", "wait 0.1");
+    }
+
+    /// <summary>
+    /// The key generator's own key, then three other good keys entered: the bonus truck.
+    /// </summary>
+    protected void UnlockBonusTruck()
+    {
+        Do("click KeyGeneratorManager.Generiraj");
+        string[] keys = new[] { "JBJFFR", "QQKVVF", "KTIAEH", "BHPMBP" }.Where(k => k != PlayerPrefs.GetString("generiraniKey")).ToArray();
+        Do("type KeyGeneratorManager.input1 " + keys[0], "type KeyGeneratorManager.input2 " + keys[1], "type KeyGeneratorManager.input3 " + keys[2], "click KeyGeneratorManager.Unos");
     }
 
     /// <summary>
