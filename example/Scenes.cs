@@ -176,9 +176,9 @@ public static class Scenes
 
         /// <summary>
         /// A null public field of a script's type gets this scene's script, or a kept one; one of
-        /// another engine or plug-in type gets a new active object named after the field, standing
-        /// at its own place and holding that component (an asset gets a blank placeholder); an
-        /// array gets the size the scripts index.
+        /// another engine or plug-in type gets a new active object named after the field, a child
+        /// of the script's object (kept with it), standing at its own place and holding that
+        /// component (an asset gets a blank placeholder); an array gets the size the scripts index.
         /// </summary>
         public void Wire()
         {
@@ -195,19 +195,19 @@ public static class Scenes
                         Array items = Array.CreateInstance(f.FieldType.GetElementType(), size);
                         for (int i = 0; i < size; i++)
                         {
-                            items.SetValue(Make(f.FieldType.GetElementType(), f.Name + i), i);
+                            items.SetValue(Make(f.FieldType.GetElementType(), f.Name + i, script), i);
                         }
                         f.SetValue(script, items);
                     }
                     else if (typeof(UnityEngine.Object).IsAssignableFrom(f.FieldType))
                     {
-                        f.SetValue(script, Make(f.FieldType, f.Name));
+                        f.SetValue(script, Make(f.FieldType, f.Name, script));
                     }
                 }
             }
         }
 
-        UnityEngine.Object Make(Type type, string name)
+        UnityEngine.Object Make(Type type, string name, MonoBehaviour owner)
         {
             foreach (Component script in new List<Component>(scripts).Concat(kept))
             {
@@ -223,6 +223,7 @@ public static class Scenes
                 return asset;
             }
             GameObject g = new GameObject(name);
+            g.transform.SetParent(owner.transform);
             g.transform.position = new Vector3(++made, 0f, 0f);
             if (type == typeof(GameObject))
             {
