@@ -55,6 +55,10 @@ public sealed class Host
         {
             Console.WriteLine(e.Message);
         }
+        catch (Exception e) when (e is InvalidCastException || e is NullReferenceException || e is ArgumentException || e is TargetInvocationException)
+        {
+            Console.WriteLine("can't do that: " + (e.InnerException ?? e).Message);
+        }
         return words[0] != "quit" && !Engine.QuitRequested;
     }
 

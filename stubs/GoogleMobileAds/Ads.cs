@@ -14,10 +14,20 @@ namespace GoogleMobileAds.Api
     {
         public static bool ServesAds = true;
 
-        internal static bool Fill(string what, AdRequest request)
+        /// <summary>
+        /// Answers a request at once: loaded while ads are served, else failed.
+        /// </summary>
+        internal static void Answer(object ad, string what, AdRequest request, EventHandler<EventArgs> loaded, EventHandler<AdFailedToLoadEventArgs> failed)
         {
             Debug.Log("Ads: " + what + " request" + request + (ServesAds ? ", loaded" : ", no fill"));
-            return ServesAds;
+            if (ServesAds)
+            {
+                loaded?.Invoke(ad, EventArgs.Empty);
+            }
+            else
+            {
+                failed?.Invoke(ad, new AdFailedToLoadEventArgs { Message = "No fill" });
+            }
         }
     }
 
@@ -90,15 +100,8 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            loaded = AdServer.Fill("interstitial " + adUnitId, request);
-            if (loaded)
-            {
-                OnAdLoaded?.Invoke(this, EventArgs.Empty);
-            }
-            else
-            {
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
-            }
+            loaded = AdServer.ServesAds;
+            AdServer.Answer(this, "interstitial " + adUnitId, request, OnAdLoaded, OnAdFailedToLoad);
         }
 
         public bool IsLoaded() => loaded;
@@ -132,15 +135,8 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            loaded = AdServer.Fill("rewarded video " + adUnitId, request);
-            if (loaded)
-            {
-                OnAdLoaded?.Invoke(this, EventArgs.Empty);
-            }
-            else
-            {
-                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs { Message = "No fill" });
-            }
+            loaded = AdServer.ServesAds;
+            AdServer.Answer(this, "rewarded video " + adUnitId, request, OnAdLoaded, OnAdFailedToLoad);
         }
 
         public bool IsLoaded() => loaded;
