@@ -22,6 +22,7 @@ public abstract class Play : IDisposable
     readonly StringWriter output = new StringWriter();
     readonly TextWriter console = Console.Out;
     readonly List<HttpListener> servers = new List<HttpListener>();
+    readonly List<string> files = new List<string>();
     Host host;
     string file;
     string consentUrl;
@@ -36,6 +37,7 @@ public abstract class Play : IDisposable
     {
         Console.SetOut(console);
         servers.ForEach(s => s.Close());
+        files.ForEach(File.Delete);
     }
 
     protected string Output => output.ToString();
@@ -48,6 +50,7 @@ public abstract class Play : IDisposable
     protected void Start(string prefs = "{\"Consent\":1}", string consentUrl = Refused, string adSelectorUrl = null, bool ads = true)
     {
         file = Path.GetTempFileName();
+        files.Add(file);
         File.WriteAllText(file, prefs);
         this.consentUrl = consentUrl;
         this.adSelectorUrl = adSelectorUrl;
