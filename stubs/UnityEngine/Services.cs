@@ -24,11 +24,9 @@ namespace UnityEngine
 
         public static float smoothDeltaTime => deltaTime;
 
-        public static float time => (float)scaled;
+        internal static float unscaledTime { get; private set; }
 
-        public static float unscaledTime { get; private set; }
-
-        public static int frameCount { get; private set; }
+        internal static int frameCount { get; private set; }
 
         internal static void Advance(float seconds)
         {
@@ -193,8 +191,6 @@ namespace UnityEngine
         {
             answer = Get(url);
         }
-
-        public bool isDone => answer.IsCompleted;
 
         public string text => answer.Result.Key;
 
