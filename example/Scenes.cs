@@ -156,7 +156,7 @@ public static class Scenes
     sealed class Scene
     {
         readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-        readonly List<Component> kept = new List<Component>(Engine.Components());
+        readonly List<MonoBehaviour> kept = Engine.Components().OfType<MonoBehaviour>().ToList();
         int made;
 
         public T Add<T>() where T : MonoBehaviour => Attach<T>(new GameObject(typeof(T).Name));
@@ -209,9 +209,9 @@ public static class Scenes
 
         UnityEngine.Object Make(Type type, string name, MonoBehaviour owner)
         {
-            foreach (Component script in new List<Component>(scripts).Concat(kept))
+            foreach (MonoBehaviour script in scripts.Concat(kept))
             {
-                if (type.IsInstanceOfType(script) && script is MonoBehaviour)
+                if (type.IsInstanceOfType(script))
                 {
                     return script;
                 }

@@ -42,18 +42,6 @@ public class CarLoadingAndAdTests : Play
     }
 
     [Fact]
-    public void ClosedInterstitialRestartsAndAFailedConnectivityCheckRestartsAgain()
-    {
-        Start(adSelectorUrl: Serve("2"));
-        PlayLevel();
-        Do("click InGameCanvasManager.showAdRestart", "wait 0.1");
-
-        Assert.Equal(3, Pref("PlayCounter"));
-        Assert.Contains("GA: screen InterstitialClosed", Output);
-        Assert.Contains("GA: screen InterstitialNoConnection", Output);
-    }
-
-    [Fact]
     public void FailedLoadsAreRetriedOnTheNextLevelAndTheRewardReachesIt()
     {
         Start(ads: false);
@@ -61,6 +49,8 @@ public class CarLoadingAndAdTests : Play
         Assert.Contains("GA: exception RF:No fill", Output);
         Do("ads on");
         PlayLevel();
+        Assert.Equal(2, Scene);
+        Assert.DoesNotContain("interstitial shown", Output);
         Assert.Equal(2, Count("GA: screen InterstitialLoaded") + Count("GA: screen RewardLoaded"));
 
         Do("trigger TriggerDetector Checkpoint1", "trigger TriggerDetector Parking");

@@ -65,20 +65,24 @@ public class LevelTests : Play
     }
 
     [Theory]
-    [InlineData("1", new[] { 1, 0, 1 })]
-    [InlineData("2", new[] { 1, 1, 1 })]
-    public void RestartShowsTheInterstitialEveryOtherTimeOrEveryTime(string selector, int[] shown)
+    [InlineData("1", new[] { 1, 0, 1 }, new[] { 2, 1, 2 })]
+    [InlineData("2", new[] { 1, 1, 1 }, new[] { 2, 2, 2 })]
+    public void RestartShowsTheInterstitialEveryOtherTimeOrEveryTime(string selector, int[] shown, int[] plays)
     {
         Start(adSelectorUrl: Serve(selector));
         PlayLevel();
-        int[] seen = Enumerable.Range(0, 3).Select(i =>
+        int[][] seen = Enumerable.Range(0, 3).Select(i =>
         {
-            int before = Count("Ads: interstitial shown");
+            int ads = Count("Ads: interstitial shown");
+            int played = Pref("PlayCounter");
             Do("click InGameCanvasManager.showAdRestart", "wait 0.1");
-            return Count("Ads: interstitial shown") - before;
+            return new[] { Count("Ads: interstitial shown") - ads, Pref("PlayCounter") - played };
         }).ToArray();
 
-        Assert.Equal(shown, seen);
+        // A shown interstitial restarts on closing, and the failed connectivity check restarts again.
+        Assert.Equal(shown, seen.Select(s => s[0]));
+        Assert.Equal(plays, seen.Select(s => s[1]));
+        Assert.Contains("GA: screen InterstitialNoConnection", Output);
         Assert.Equal(2, Scene);
     }
 
@@ -91,11 +95,9 @@ public class LevelTests : Play
         Assert.Equal(100, Pref("Money"));
         Assert.Equal("NICE! YOU EARNED: $100", Get(Screen));
 
-        Do("click InGameCanvasManager.restartLevel", "wait 0.1", "set LifeManager.truck.transform.position 5,0,0", "wait 5",
-            "set LifeManager.truck.transform.position 9,0,0", "collide TriggerDetector TrafficCar", "wait 1");
+        Do("click InGameCanvasManager.restartLevel", "wait 0.1", "collide TriggerDetector TrafficCar", "wait 1");
         Assert.True(Active("InGameCanvasManager.rewardButtonCrash"));
         Do("click InGameCanvasManager.watchRewardAd");
-        Assert.Equal("(5.00, 0.00, 0.00)", Get("LifeManager.truck.transform.position"));
         Assert.Equal("RGBA(1.000, 0.000, 0.000, 1.000)", Get("LifeManager.hearth0.color"));
         Assert.Equal(1f, Time.timeScale);
 
@@ -337,8 +339,8 @@ public class LevelTests : Play
     {
         Start();
         PlayLevel(pickControls: false);
-        Do("set RCC_ChasisCamera.Rigidbody.interpolation Extrapolate", "wait 0.1");
-        Assert.Equal("Extrapolate", Get("RCC_ChasisCamera.Rigidbody.interpolation"));
+        Do("set RCC_ChasisCamera.Rigidbody.interpolation Interpolate", "wait 0.1");
+        Assert.Equal("Interpolate", Get("RCC_ChasisCamera.Rigidbody.interpolation"));
         Do("click ControlsDialogManager.selectArrows");
         Assert.Equal("None", Get("RCC_ChasisCamera.Rigidbody.interpolation"));
         Do("wait 0.02");

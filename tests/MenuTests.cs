@@ -107,13 +107,8 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void WithoutAnInterstitialTheLevelLoadsAnywayAndExitQuits()
+    public void ExitQuits()
     {
-        Start(ads: false);
-        Do("click LevelLoader.LevelSceneName 4", "wait 0.5");
-        Assert.Equal(4, Scene);
-        Assert.DoesNotContain("interstitial shown", Output);
-
         Start();
         Do("click LevelLoader.Exit");
         Assert.True(Engine.QuitRequested);

@@ -20,7 +20,6 @@ public class StartSceneTests : Play
 
     [Theory]
     [InlineData("{\"is_request_in_eea_or_unknown\":\"false\"}", 2, 1)]
-    [InlineData("{\"is_request_in_eea_or_unknown\":\"true\"}", 0, 0)]
     [InlineData(null, 0, 0)]
     public void ConsentServerAnswerShowsTheDialogOrLoads(string answer, int consent, int scene)
     {

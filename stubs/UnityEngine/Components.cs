@@ -58,8 +58,7 @@ namespace UnityEngine
     public enum RigidbodyInterpolation
     {
         None,
-        Interpolate,
-        Extrapolate
+        Interpolate
     }
 
     public class Rigidbody : Component
