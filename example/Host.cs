@@ -18,12 +18,13 @@ public sealed class Host
     /// <summary>
     /// A new engine with the prefs read and the scenes registered.
     /// </summary>
-    public Host(string prefsFile, string consentUrl, string adSelectorUrl)
+    public Host(string prefsFile, string consentUrl, string adSelectorUrl, string connectivityUrl)
     {
         Engine.Reset();
         PlayerPrefs.Open(prefsFile);
         Scenes.ConsentUrl = consentUrl;
         Scenes.AdSelectorUrl = adSelectorUrl;
+        Scenes.ConnectivityUrl = connectivityUrl;
         Scenes.Register();
     }
 

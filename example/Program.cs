@@ -2,7 +2,8 @@ using System;
 
 /// <summary>
 /// The example host: plays Unity's part for the game's scripts. Options: --prefs FILE,
-/// --consent-url URL, --ad-selector-url URL; then commands from standard input, one a line.
+/// --consent-url URL, --ad-selector-url URL, --connectivity-url URL; then commands from standard
+/// input, one a line.
 /// </summary>
 public static class Program
 {
@@ -11,6 +12,7 @@ public static class Program
         string prefs = "game.prefs";
         string consentUrl = null;
         string adSelectorUrl = null;
+        string connectivityUrl = null;
         for (int i = 0; i + 1 < args.Length; i += 2)
         {
             switch (args[i])
@@ -24,6 +26,9 @@ public static class Program
                 case "--ad-selector-url":
                     adSelectorUrl = args[i + 1];
                     break;
+                case "--connectivity-url":
+                    connectivityUrl = args[i + 1];
+                    break;
                 default:
                     Console.Error.WriteLine("unknown option " + args[i]);
                     return 2;
@@ -31,10 +36,10 @@ public static class Program
         }
         if (args.Length % 2 != 0)
         {
-            Console.Error.WriteLine("usage: example [--prefs FILE] [--consent-url URL] [--ad-selector-url URL]");
+            Console.Error.WriteLine("usage: example [--prefs FILE] [--consent-url URL] [--ad-selector-url URL] [--connectivity-url URL]");
             return 2;
         }
-        Host host = new Host(prefs, consentUrl, adSelectorUrl);
+        Host host = new Host(prefs, consentUrl, adSelectorUrl, connectivityUrl);
         host.Start();
         string line;
         while ((line = Console.ReadLine()) != null && host.Execute(line))

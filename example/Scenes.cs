@@ -12,6 +12,7 @@ public static class Scenes
 {
     public static string ConsentUrl;
     public static string AdSelectorUrl;
+    public static string ConnectivityUrl;
 
     static readonly Dictionary<string, int> arraySizes = new Dictionary<string, int>
     {
@@ -40,12 +41,14 @@ public static class Scenes
         consent.dialogPanel = s.Inactive(new GameObject("dialogPanel"));
         consent.gav4 = s.Inactive(analytics.gameObject);
         consent.facebookactivator = s.Inactive(s.Add<FBActivator>().gameObject);
-        consent.admanager = s.Inactive(s.Add<AdManager>().gameObject);
+        AdManager ads = s.Add<AdManager>();
+        consent.admanager = s.Inactive(ads.gameObject);
         consent.mainmenuloader = s.Inactive(s.Add<MainMenuLoader>().gameObject);
         AdSelector selector = s.Add<AdSelector>();
         s.Wire();
         consent.jsonLink = ConsentUrl ?? consent.jsonLink;
         selector.webURL = AdSelectorUrl;
+        ads.connectionLink = ConnectivityUrl ?? ads.connectionLink;
     }
 
     static void BuildMenu()

@@ -37,6 +37,8 @@ public class AdManager : MonoBehaviour
 
     int consent;
 
+    public string connectionLink = "https://connectivity.example/pubgames/and/checkconnection.txt";
+
 
     void Awake()
     {
@@ -412,7 +414,7 @@ public class AdManager : MonoBehaviour
     IEnumerator Check()
     {
 
-        WWW podatak = new WWW("https://connectivity.example/pubgames/and/checkconnection.txt");
+        WWW podatak = new WWW(connectionLink);
         yield return podatak;
         if (!string.IsNullOrEmpty(podatak.error))
         {

@@ -58,4 +58,16 @@ public class CarLoadingAndAdTests : Play
         Do("click InGameCanvasManager.watchRewardAd");
         Assert.Equal(100, Pref("Money"));
     }
+
+    [Fact]
+    public void MainMenuWithAnInterstitialStaysInTheMenu()
+    {
+        Start();
+        PlayLevel();
+        Do("click InGameCanvasManager.goMainMenu", "click InGameCanvasManager.showAdRestart", "wait 1");
+
+        Assert.Equal(1, Scene);
+        Assert.Equal(1, Count("GA: screen 15062016"));
+        Assert.Equal(2, Count("Ads: interstitial shown"));
+    }
 }

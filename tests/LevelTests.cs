@@ -65,11 +65,11 @@ public class LevelTests : Play
     }
 
     [Theory]
-    [InlineData("1", new[] { 1, 0, 1 }, new[] { 2, 1, 2 })]
-    [InlineData("2", new[] { 1, 1, 1 }, new[] { 2, 2, 2 })]
-    public void RestartShowsTheInterstitialEveryOtherTimeOrEveryTime(string selector, int[] shown, int[] plays)
+    [InlineData("1", false, new[] { 1, 0, 1 }, new[] { 1, 1, 1 })]
+    [InlineData("2", true, new[] { 1, 1, 1 }, new[] { 2, 2, 2 })]
+    public void RestartShowsTheInterstitialEveryOtherTimeOrEveryTime(string selector, bool offline, int[] shown, int[] plays)
     {
-        Start(adSelectorUrl: Serve(selector));
+        Start(adSelectorUrl: Serve(selector), connectivityUrl: offline ? Refused : null);
         PlayLevel();
         int[][] seen = Enumerable.Range(0, 3).Select(i =>
         {
@@ -79,10 +79,10 @@ public class LevelTests : Play
             return new[] { Count("Ads: interstitial shown") - ads, Pref("PlayCounter") - played };
         }).ToArray();
 
-        // A shown interstitial restarts on closing, and the failed connectivity check restarts again.
+        // A shown interstitial restarts on closing; offline, the failed connection check restarts again.
         Assert.Equal(shown, seen.Select(s => s[0]));
         Assert.Equal(plays, seen.Select(s => s[1]));
-        Assert.Contains("GA: screen InterstitialNoConnection", Output);
+        Assert.Equal(offline, Output.Contains("GA: screen InterstitialNoConnection"));
         Assert.Equal(2, Scene);
     }
 

@@ -27,6 +27,7 @@ public abstract class Play : IDisposable
     string file;
     string consentUrl;
     string adSelectorUrl;
+    string connectivityUrl;
 
     protected Play()
     {
@@ -46,14 +47,16 @@ public abstract class Play : IDisposable
 
     /// <summary>
     /// A first launch with these prefs stored (consent 1 by default): scene 0 and 0.1 s of play.
+    /// The connection check is answered locally unless a test gives its address.
     /// </summary>
-    protected void Start(string prefs = "{\"Consent\":1}", string consentUrl = Refused, string adSelectorUrl = null, bool ads = true)
+    protected void Start(string prefs = "{\"Consent\":1}", string consentUrl = Refused, string adSelectorUrl = null, bool ads = true, string connectivityUrl = null)
     {
         file = Path.GetTempFileName();
         files.Add(file);
         File.WriteAllText(file, prefs);
         this.consentUrl = consentUrl;
         this.adSelectorUrl = adSelectorUrl;
+        this.connectivityUrl = connectivityUrl ?? Serve("ok");
         Launch(ads);
     }
 
@@ -64,7 +67,7 @@ public abstract class Play : IDisposable
 
     void Launch(bool ads)
     {
-        host = new Host(file, consentUrl, adSelectorUrl);
+        host = new Host(file, consentUrl, adSelectorUrl, connectivityUrl);
         GoogleMobileAds.Api.AdServer.ServesAds = ads;
         host.Start();
     }
