@@ -115,11 +115,7 @@ public static class Scenes
         s.Add<SoundManagerInterface>();
         s.Wire();
 
-        life.truck.AddComponent<Rigidbody>();
-        foreach (GameObject c in life.cargo)
-        {
-            c.AddComponent<Rigidbody>();
-        }
+        Rewindable(life);
         chassis.gameObject.AddComponent<Rigidbody>();
         switcher.truckController.gameObject.AddComponent<Rigidbody>();
         switcher.redCarController.gameObject.AddComponent<Rigidbody>();
@@ -136,6 +132,7 @@ public static class Scenes
         Scene s = new Scene();
         s.Add<GameManager>();
         s.Add<InGameCanvasManager>();
+        LifeManager life = s.Add<LifeManager>();
         s.Add<Timer>();
         s.Add<OptimizationManager>();
         FadeInOutManager fade = s.Add<FadeInOutManager>();
@@ -150,7 +147,20 @@ public static class Scenes
             car.AddComponent<RCC_CarControllerV3>();
             car.AddComponent<Rigidbody>();
         }
+        Rewindable(life);
         fade.fadeTime = 1f;
+    }
+
+    /// <summary>
+    /// The Rigidbodies that LifeManager's rewind reads, on its truck and cargo.
+    /// </summary>
+    static void Rewindable(LifeManager life)
+    {
+        life.truck.AddComponent<Rigidbody>();
+        foreach (GameObject c in life.cargo)
+        {
+            c.AddComponent<Rigidbody>();
+        }
     }
 
     /// <summary>

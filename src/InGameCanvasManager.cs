@@ -294,6 +294,7 @@ public class InGameCanvasManager : MonoBehaviour
 		} 
 		else 
 		{
+			GameManager.instance.setFinishToFalse ();
 			if (Timer.instance.getTimeLeft () == 0) 
 			{
 				Timer.instance.addMoreTime ();

@@ -31,14 +31,25 @@ public class CarLoadingAndAdTests : Play
     }
 
     [Fact]
-    public void CargoContactCrashesTheCarLoadingLevel()
+    public void RewardedContinueAfterACrashLetsTheLevelFinishAndPay()
     {
         Start();
-        PlayLevel(scene: 6);
+        PlayLevel(money: 50);
+        Do("trigger TriggerDetector Crash", "wait 1", "click InGameCanvasManager.watchRewardAd", "trigger TriggerDetector Checkpoint1", "trigger TriggerDetector Parking");
+        Assert.Equal(50, Pref("Money"));
+        Assert.Equal("GREAT! YOU EARNED: $50", Get("InGameCanvasManager.pauseText.text"));
+
+        Do("click InGameCanvasManager.goNextLevel", "wait 0.1");
+        PlayLevel(529, money: 80, scene: 6);
         Do("collide ParkingDetector TrafficCar");
         Assert.False(Active("InGameCanvasManager.finishCanvas"));
         Do("collide ParkingDetector Cargo");
         Assert.Equal("OOPS, GAME OVER!", Get("InGameCanvasManager.pauseText.text"));
+        Do("wait 1", "click InGameCanvasManager.watchRewardAd", "trigger ParkingDetector Egg1", "wait 2.1", "trigger ParkingDetector Egg2", "wait 2.1", "trigger ParkingDetector Egg3", "wait 2.1");
+        Assert.Equal("RGBA(1.000, 0.000, 0.000, 1.000)", Get("LifeManager.hearth0.color"));
+        Assert.Equal(130, Pref("Money"));
+        Assert.Equal("GREAT! YOU EARNED: $80", Get("InGameCanvasManager.pauseText.text"));
+        Assert.DoesNotContain("Exception", Output);
     }
 
     [Fact]
