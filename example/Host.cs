@@ -159,13 +159,14 @@ public sealed class Host
 
     /// <summary>
     /// Type.member[.member…]: fields (private ones too), properties, or a component of an object
-    /// named by its type.
+    /// named by its type. A type with no live component gives its static members.
     /// </summary>
     static object Get(string path)
     {
         string[] parts = path.Split('.');
-        object value = Script(parts[0]);
-        foreach (string member in parts.Skip(1))
+        bool live = parts.Length == 1 || Engine.Components().Any(c => c.GetType().Name == parts[0]);
+        object value = live ? Script(parts[0]) : Static(parts[0], parts[1]);
+        foreach (string member in parts.Skip(live ? 1 : 2))
         {
             value = Member(value, member, out _, out _);
         }
@@ -230,6 +231,19 @@ public sealed class Host
             }
         }
         throw new HostError("no member " + name + " on " + owner.GetType().Name);
+    }
+
+    static object Static(string typeName, string name)
+    {
+        Type type = typeof(MonoBehaviour).Assembly.GetTypes().FirstOrDefault(t => t.Name == typeName) ?? throw new HostError("no live " + typeName);
+        const BindingFlags statics = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static;
+        FieldInfo field = type.GetField(name, statics);
+        PropertyInfo property = type.GetProperty(name, statics);
+        if (field == null && property == null)
+        {
+            throw new HostError("no live " + typeName + " and no static " + typeName + "." + name);
+        }
+        return field != null ? field.GetValue(null) : property.GetValue(null);
     }
 
     static Component Script(string typeName)

@@ -56,16 +56,16 @@ public static class Scenes
         Scene s = new Scene();
         SoundManager sound = s.Add<SoundManager>();
         MainMenuMusicFade music = s.Add<MainMenuMusicFade>();
-        s.Add<MenuManager>();
+        MenuManager menu = s.Add<MenuManager>();
         s.Add<AnimationManager>();
         VehicleSelection vehicles = s.Add<VehicleSelection>();
         s.Add<LevelSelection>();
-        s.Add<LevelLoader>();
-        s.Add<KeyGeneratorManager>();
-        s.Add<SettingsMenu>();
+        LevelLoader loader = s.Add<LevelLoader>();
+        KeyGeneratorManager keys = s.Add<KeyGeneratorManager>();
+        SettingsMenu settings = s.Add<SettingsMenu>();
         RewardAdManager reward = s.Add<RewardAdManager>();
-        s.Add<RateDialog>();
-        s.Add<SocialSubscription>();
+        RateDialog rate = s.Add<RateDialog>();
+        SocialSubscription social = s.Add<SocialSubscription>();
         s.Add<Cookies>();
         s.Add<InfoDialogManager>();
         s.Add<ResolutionPicker>();
@@ -73,6 +73,8 @@ public static class Scenes
         s.Add<MouseRotateObject>();
         s.Add<Rotator>();
         s.Wire();
+        s.Inactive(menu.exitPanel, menu.selectionVehicle, vehicles.noMoneyDialog, vehicles.driveCarDialog, loader.canvas, keys.bonusUnlockedDialog,
+            keys.generiraniKey, settings.privacyPanel, reward.noAdToWatchDialog, rate.rateDialog, social.fbDialog, social.fbShareDialog, social.fbInviteDialog);
 
         vehicles.vehicle1Price = 500;
         vehicles.vehicle2Price = 1000;
@@ -96,7 +98,7 @@ public static class Scenes
     {
         Scene s = new Scene();
         s.Add<GameManager>();
-        s.Add<InGameCanvasManager>();
+        InGameCanvasManager canvas = s.Add<InGameCanvasManager>();
         LifeManager life = s.Add<LifeManager>();
         s.Add<Timer>();
         CargoActivator cargo = s.Add<CargoActivator>();
@@ -104,7 +106,7 @@ public static class Scenes
         s.Add<OptimizationManager>();
         FadeInOutManager fade = s.Add<FadeInOutManager>();
         s.Add<ControlsDialogManager>();
-        s.Add<EasterEggManager>();
+        EasterEggManager eggs = s.Add<EasterEggManager>();
         s.Add<FinishManager>();
         PLayerToCarSwitcher switcher = s.Add<PLayerToCarSwitcher>();
         s.Add<ModelSwitcher>();
@@ -114,6 +116,8 @@ public static class Scenes
         RCC_ChasisCamera chassis = s.Add<RCC_ChasisCamera>();
         s.Add<SoundManagerInterface>();
         s.Wire();
+        EndScreen(s, canvas);
+        s.Inactive(eggs.giftText, switcher.truckUI);
 
         Rewindable(life);
         chassis.gameObject.AddComponent<Rigidbody>();
@@ -131,7 +135,7 @@ public static class Scenes
     {
         Scene s = new Scene();
         s.Add<GameManager>();
-        s.Add<InGameCanvasManager>();
+        InGameCanvasManager canvas = s.Add<InGameCanvasManager>();
         LifeManager life = s.Add<LifeManager>();
         s.Add<Timer>();
         s.Add<OptimizationManager>();
@@ -141,6 +145,7 @@ public static class Scenes
         s.Add<ParkingDetector>();
         s.Add<RCC_Camera>();
         s.Wire();
+        EndScreen(s, canvas);
 
         foreach (GameObject car in new[] { parking.car1, parking.car2, parking.car3 })
         {
@@ -149,6 +154,20 @@ public static class Scenes
         }
         Rewindable(life);
         fade.fadeTime = 1f;
+    }
+
+    /// <summary>
+    /// The end screen's buttons and texts are children of finishCanvas, showing only with it; the
+    /// loading image starts hidden.
+    /// </summary>
+    static void EndScreen(Scene s, InGameCanvasManager canvas)
+    {
+        foreach (Component part in new Component[] { canvas.nextLevelButton, canvas.resumeButton, canvas.rewardButtonCrash,
+            canvas.rewardButtonFinish, canvas.rewardButtonFinishText1, canvas.rewardButtonTime, canvas.pauseText })
+        {
+            part.transform.SetParent(canvas.finishCanvas.transform);
+        }
+        s.Inactive(canvas.loadingImage);
     }
 
     /// <summary>
@@ -185,6 +204,17 @@ public static class Scenes
         {
             g.SetActive(false);
             return g;
+        }
+
+        /// <summary>
+        /// What a script only opens starts hidden, as the scene file holds it.
+        /// </summary>
+        public void Inactive(params UnityEngine.Object[] parts)
+        {
+            foreach (UnityEngine.Object part in parts)
+            {
+                (part as GameObject ?? ((Component)part).gameObject).SetActive(false);
+            }
         }
 
         /// <summary>

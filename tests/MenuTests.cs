@@ -216,9 +216,10 @@ public class MenuTests : Play
     {
         Start();
         Assert.Equal(0, Pref("RateDialog"));
+        Assert.False(Active("RateDialog.rateDialog"));
         EarnInLevel(10);
         Assert.Equal(1, Pref("RateDialog"));
-        Assert.True(Active("RateDialog.yesNoDialog") && !Active("RateDialog.mainDialog"));
+        Assert.True(Active("RateDialog.rateDialog") && Active("RateDialog.yesNoDialog") && !Active("RateDialog.mainDialog"));
         Do("click RateDialog.YesButton");
         Assert.True(!Active("RateDialog.yesNoDialog") && Active("RateDialog.mainDialog"));
         Do("click RateDialog.LaterButton");
@@ -238,12 +239,16 @@ public class MenuTests : Play
     public void SocialSharesInvitesAndOpensLinks()
     {
         Start();
+        Assert.False(Active("SocialSubscription.fbDialog") || Active("SocialSubscription.fbShareDialog") || Active("SocialSubscription.fbInviteDialog"));
         EarnInLevel(10);
+        Assert.True(Active("SocialSubscription.fbDialog") && Active("SocialSubscription.fbShareDialog") && !Active("SocialSubscription.fbInviteDialog"));
         Do("click SocialSubscription.shareToFacebookDialog");
         Assert.Contains("FB: share link https://play.google.com/store/apps/details?id=com.examplegames.racingintruck", Output);
         Assert.Equal(new[] { 1, 1 }, new[] { Pref("FacebookShared"), Pref("ShareDialogClosed") });
         Assert.False(Active("SocialSubscription.fbShareDialog") || Active("SocialSubscription.fbDialog"));
 
+        EarnInLevel(10);
+        Assert.True(Active("SocialSubscription.fbInviteDialog") && !Active("SocialSubscription.fbShareDialog"));
         Do("click SocialSubscription.inviteToFacebookDialog");
         Assert.Equal(2, Count("Try this great game!"));
         Assert.Equal(new[] { 1, 1 }, new[] { Pref("FacebookInvited"), Pref("InviteDialogClosed") });
