@@ -11,6 +11,8 @@ public class ControlsDialogManager : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt ("ControlsDialog") == 1) 
 		{
+			RCC_Settings.instance.useSteeringWheelForSteering = PlayerPrefs.GetInt ("ControlType") == 1;
+			RCC_Settings.instance.useAccelerometerForSteering = PlayerPrefs.GetInt ("ControlType") == 2;
 			controlsDialog.gameObject.SetActive (false);
 			Time.timeScale = 1;
 		} 

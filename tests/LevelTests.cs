@@ -255,6 +255,22 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void SteeringChosenInSettingsReachesTheCarInLaterLevelsAndLaunches()
+    {
+        Start();
+        PlayLevel(pickControls: false);
+        Do("click ControlsDialogManager.selectSteeringWheel", "click InGameCanvasManager.goNextLevel", "wait 0.1", "click SettingsMenu.Controls");
+        Assert.Equal("ACCELEROMETER", Get("SettingsMenu.ControlsButtonText.text"));
+        string Steering() => Get("RCC_Settings.instance.useAccelerometerForSteering") + "," + Get("RCC_Settings.instance.useSteeringWheelForSteering");
+        PlayLevel(pickControls: false);
+        Assert.Equal("True,False", Steering());
+
+        Restart();
+        PlayLevel(pickControls: false);
+        Assert.Equal("True,False", Steering());
+    }
+
+    [Fact]
     public void GiftsArePickedUpRememberedAndHidden()
     {
         Start();
