@@ -118,16 +118,12 @@ public static class Scenes
         s.Wire();
         EndScreen(s, canvas);
         s.Inactive(eggs.giftText, switcher.truckUI);
-
         Rewindable(life);
         chassis.gameObject.AddComponent<Rigidbody>();
         switcher.truckController.gameObject.AddComponent<Rigidbody>();
         switcher.redCarController.gameObject.AddComponent<Rigidbody>();
-        foreach (GameObject g in new[] { cargo.Cargo0, cargo.Cargo0Static, cargo.Cargo1, cargo.Cargo1Static, cargo.Cargo2,
-            cargo.Cargo2Static, cargo.Cargo3, cargo.Cargo3Static, cargo.Cargo4, cargo.Cargo4Static, cargo.raceCar })
-        {
-            g.SetActive(false);
-        }
+        s.Inactive(cargo.Cargo0, cargo.Cargo0Static, cargo.Cargo1, cargo.Cargo1Static, cargo.Cargo2,
+            cargo.Cargo2Static, cargo.Cargo3, cargo.Cargo3Static, cargo.Cargo4, cargo.Cargo4Static, cargo.raceCar);
         fade.fadeTime = 1f;
     }
 
