@@ -48,6 +48,7 @@ public class AdManager : MonoBehaviour
         if (instance)
         {
             Destroy(gameObject);
+            return;
         }
         else
         {

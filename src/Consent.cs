@@ -115,7 +115,18 @@ public class Consent : MonoBehaviour {
         {
             json = www.text;
 
-            Response myObject = JsonUtility.FromJson<Response>(json);
+            Response myObject;
+            try
+            {
+                myObject = JsonUtility.FromJson<Response>(json);
+            }
+            catch (ArgumentException)
+            {
+                // A body that is not JSON, such as a network's sign-in page, is handled like a
+                // failed request.
+                dialogPanel.gameObject.SetActive(true);
+                yield break;
+            }
 
             isEEA = myObject.is_request_in_eea_or_unknown;
 

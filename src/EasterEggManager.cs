@@ -76,6 +76,8 @@ public class EasterEggManager : MonoBehaviour
 
 		SoundManager.instance.PickupSound ();
 
+		StopAllCoroutines ();
+		giftText.text = "YOU FOUND A GIFT";
 		giftText.gameObject.SetActive (true);
 		StartCoroutine (hideGiftText ());
 	}
@@ -88,6 +90,8 @@ public class EasterEggManager : MonoBehaviour
 
 		SoundManager.instance.PickupSound ();
 
+		StopAllCoroutines ();
+		giftText.text = "YOU FOUND A GIFT";
 		giftText.gameObject.SetActive (true);
 		StartCoroutine (hideGiftText ());
 	}
@@ -100,6 +104,8 @@ public class EasterEggManager : MonoBehaviour
 
 		SoundManager.instance.PickupSound ();
 
+		StopAllCoroutines ();
+		giftText.text = "YOU FOUND A GIFT";
 		giftText.gameObject.SetActive (true);
 		StartCoroutine (hideGiftText ());
 	}
@@ -112,6 +118,8 @@ public class EasterEggManager : MonoBehaviour
 
 		SoundManager.instance.PickupSound ();
 
+		StopAllCoroutines ();
+		giftText.text = "YOU FOUND A GIFT";
 		giftText.gameObject.SetActive (true);
 		StartCoroutine (hideGiftText ());
 	}
@@ -124,16 +132,19 @@ public class EasterEggManager : MonoBehaviour
 
 		SoundManager.instance.PickupSound ();
 
+		StopAllCoroutines ();
+		giftText.text = "YOU FOUND A GIFT";
 		giftText.gameObject.SetActive (true);
 		StartCoroutine (hideGiftText ());
 	}
 
 	/// <summary>
-	/// Overwrites the shared gift text; hideGiftText puts the default message back after the delay,
-	/// so a later pickup shows the right text.
+	/// Overwrites the shared gift text; a later pickup sets its own message again, and each call
+	/// stops an earlier hide, so the text stays up for the whole delay.
 	/// </summary>
 	public void CantPickupEggWithCharacter () 
 	{
+		StopAllCoroutines ();
 		giftText.text = "CAN BE COLLECTED ONLY BY VEHICLE";
 		giftText.gameObject.SetActive (true);
 		StartCoroutine (hideGiftText ());

@@ -21,6 +21,7 @@ public class StartSceneTests : Play
     [Theory]
     [InlineData("{\"is_request_in_eea_or_unknown\":\"false\"}", 2, 1)]
     [InlineData(null, 0, 0)]
+    [InlineData("<html>sign in</html>", 0, 0)]
     public void ConsentServerAnswerShowsTheDialogOrLoads(string answer, int consent, int scene)
     {
         Start("{}", answer == null ? Refused : Serve(answer));

@@ -138,6 +138,8 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName) => StartCoroutine((IEnumerator)Engine.Send(this, methodName));
 
+        public void StopAllCoroutines() => Engine.StopAllCoroutines(this);
+
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.InvokeRepeating(this, methodName, time, repeatRate);
     }
 

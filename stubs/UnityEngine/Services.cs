@@ -220,12 +220,21 @@ namespace UnityEngine
     {
         /// <summary>
         /// Fills the public fields whose names the JSON object has; a string field takes any
-        /// value's text.
+        /// value's text. Text that is not JSON throws ArgumentException, as the engine's does.
         /// </summary>
         public static T FromJson<T>(string json)
         {
             T result = Activator.CreateInstance<T>();
-            using (JsonDocument doc = JsonDocument.Parse(json))
+            JsonDocument parsed;
+            try
+            {
+                parsed = JsonDocument.Parse(json);
+            }
+            catch (JsonException e)
+            {
+                throw new ArgumentException("JSON parse error: " + e.Message);
+            }
+            using (JsonDocument doc = parsed)
             {
                 foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Instance))
                 {
