@@ -325,9 +325,7 @@ public class AdManager : MonoBehaviour
 
     public void HandleRewardBasedVideoRewarded(object sender, Reward args)
     {
-        string type = args.Type;
-        int amount = (int)args.Amount;
-        // The reward type and amount are read but not used; every reward grants the same action.
+        // The reward type and amount are not used; every reward grants the same action.
         giveReward = true;
         GoogleAnalyticsV4.instance.LogScreen("RewardRewarded");
     }

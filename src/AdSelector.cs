@@ -7,8 +7,6 @@ public class AdSelector : MonoBehaviour
 
     public string webURL;
 
-    public AdSelector() { }
-
     public void Awake()
     {
         Debug.Log("ZAHTJEV ZA WEB FILE");

@@ -316,7 +316,7 @@ public class InGameCanvasManager : MonoBehaviour
 	{
 		while (lerpValue < 0.5f) 
 		{
-			lerpValue += Time.deltaTime / 1;
+			lerpValue += Time.deltaTime;
 			AudioListener.volume = Mathf.Lerp (1, 0, lerpValue);
 			yield return null;
 		}

@@ -109,7 +109,7 @@ public class SocialSubscription : MonoBehaviour
             null,
             null,
             delegate (IAppRequestResult result) {
-                UnityEngine.Debug.Log(result.RawResult);
+                Debug.Log(result.RawResult);
             }
             );
         GoogleAnalyticsV4.instance.LogScreen("FacebookInvite");

@@ -22,7 +22,7 @@ public class Timer : MonoBehaviour {
         // Minutes is the minute component, not the total. The clamp caps time at 1000 s, which
         // shows as 16:40.
         timerFormatted = string.Format("{0:D2}:{1:D2}", duration.Minutes, duration.Seconds);
-        text.text = string.Empty + timerFormatted;
+        text.text = timerFormatted;
     }
 
     void Update()
@@ -44,7 +44,7 @@ public class Timer : MonoBehaviour {
                 TimeSpan duration = TimeSpan.FromSeconds(timer);
                 timerFormatted = string.Format("{0:D2}:{1:D2}", duration.Minutes, duration.Seconds);
 
-                text.text = string.Empty + timerFormatted;
+                text.text = timerFormatted;
 
 
                 showCounter = 0;

@@ -520,9 +520,8 @@ public class VehicleSelection : MonoBehaviour
 
         if (vehicle5Unlocked == 0)
         {
-            eggCounter = 0;
             eggCounter = egg1 + egg2 + egg3 + egg4 + egg5;
-            eggText.text = string.Empty + eggCounter + "/5";
+            eggText.text = eggCounter + "/5";
             driveCarDialog.gameObject.SetActive(true);
         }
         else
