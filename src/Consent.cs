@@ -115,10 +115,10 @@ public class Consent : MonoBehaviour {
         {
             json = www.text;
 
-            Response myObject;
+            Response response;
             try
             {
-                myObject = JsonUtility.FromJson<Response>(json);
+                response = JsonUtility.FromJson<Response>(json);
             }
             catch (ArgumentException)
             {
@@ -128,7 +128,7 @@ public class Consent : MonoBehaviour {
                 yield break;
             }
 
-            isEEA = myObject.is_request_in_eea_or_unknown;
+            isEEA = response.is_request_in_eea_or_unknown;
 
             // Only the exact string "true" shows the dialog. A missing field or any other value
             // stores 2, so later launches skip the query.

@@ -23,13 +23,13 @@ public class LifeManager : MonoBehaviour {
     public Image hearth0;
     public Image hearth1;
     public Image hearth2;
-    private int i = 0;
+    private int lostHearts = 0;
     private bool firstPlay = false;
 
     private void Awake()
     {
         instance = this;
-        i = 0;
+        lostHearts = 0;
         // A snapshot is taken every 5 s, starting 5 s in. Before the first one, moveToPastLocation
         // does nothing.
         InvokeRepeating("setPastLocation", 5, 5);
@@ -183,19 +183,19 @@ public class LifeManager : MonoBehaviour {
         // after that.
         if (firstPlay == true)
         {
-            i = i + 1;
+            lostHearts = lostHearts + 1;
 
-            if (i == 1)
+            if (lostHearts == 1)
             {
                 // White marks a lost heart. A third hit after a reset opens the crash menu, and
                 // later hits change nothing until resetLifes.
                 hearth2.color = Color.white;
             }
-            else if (i == 2)
+            else if (lostHearts == 2)
             {
                 hearth1.color = Color.white;
             }
-            else if (i == 3)
+            else if (lostHearts == 3)
             {
                 hearth0.color = Color.white;
                 InGameCanvasManager.instance.CrashMenu();
@@ -213,7 +213,7 @@ public class LifeManager : MonoBehaviour {
     public void resetLifes()
     {
         // Restores three red hearts and then returns to the last snapshot.
-        i = 0;
+        lostHearts = 0;
 
         hearth0.color = Color.red;
         hearth1.color = Color.red;

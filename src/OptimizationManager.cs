@@ -16,7 +16,7 @@ public class OptimizationManager : MonoBehaviour {
 
     private void Awake()
     {
-        GameObject thisObject = (GameObject)Instantiate(myPrefab);
+        GameObject sideObjects = (GameObject)Instantiate(myPrefab);
 
         // AudioListener.volume is global and persists across scenes, so it is reset here before
         // the mute check.
@@ -121,11 +121,11 @@ public class OptimizationManager : MonoBehaviour {
         if (PlayerPrefs.GetInt("SideObjects") == 1)
         {
             // A stored 1 hides the instantiated prefab.
-            thisObject.gameObject.SetActive(false);
+            sideObjects.gameObject.SetActive(false);
         }
         else
         {
-            thisObject.gameObject.SetActive(true);
+            sideObjects.gameObject.SetActive(true);
         }
 
         //ColorFX
