@@ -68,90 +68,90 @@ public class ObjectRelocation : MonoBehaviour
 			truckAndCargo.rotation = truckPosition1_1.rotation;
 			character.position = characterPosition1_1.position;
 			character.rotation = characterPosition1_1.rotation;
-			checkpoint1.transform.position = checkpoint1Position1_1.position;
-			parking.transform.position = parkingPosition1_1.position;
-			parking.transform.rotation = parkingPosition1_1.rotation;
+			checkpoint1.position = checkpoint1Position1_1.position;
+			parking.position = parkingPosition1_1.position;
+			parking.rotation = parkingPosition1_1.rotation;
 			// The finish gets only a position; the parking also gets a rotation.
-			finish.transform.position = finishPosition1_1.position;
+			finish.position = finishPosition1_1.position;
 		} 
 		else if (mapSection == 12) 
 		{
-			truckAndCargo.transform.position = truckPosition1_2.position;
-			truckAndCargo.transform.rotation = truckPosition1_2.rotation;
+			truckAndCargo.position = truckPosition1_2.position;
+			truckAndCargo.rotation = truckPosition1_2.rotation;
 			character.position = characterPosition1_2.position;
 			character.rotation = characterPosition1_2.rotation;
 			// Both variants of a part share the *_1 checkpoint marker; only the truck, character,
 			// parking and finish differ.
-			checkpoint1.transform.position = checkpoint1Position1_1.position;
-			parking.transform.position = parkingPosition1_2.position;
-			parking.transform.rotation = parkingPosition1_2.rotation;
-			finish.transform.position = finishPosition1_2.position;
+			checkpoint1.position = checkpoint1Position1_1.position;
+			parking.position = parkingPosition1_2.position;
+			parking.rotation = parkingPosition1_2.rotation;
+			finish.position = finishPosition1_2.position;
 		} 
 		else if (mapSection == 21) 
 		{
-			truckAndCargo.transform.position = truckPosition2_1.position;
-			truckAndCargo.transform.rotation = truckPosition2_1.rotation;
+			truckAndCargo.position = truckPosition2_1.position;
+			truckAndCargo.rotation = truckPosition2_1.rotation;
 			character.position = characterPosition2_1.position;
 			character.rotation = characterPosition2_1.rotation;
-			checkpoint1.transform.position = checkpoint1Position2_1.position;
-			parking.transform.position = parkingPosition2_1.position;
-			parking.transform.rotation = parkingPosition2_1.rotation;
-			finish.transform.position = finishPosition2_1.position;
+			checkpoint1.position = checkpoint1Position2_1.position;
+			parking.position = parkingPosition2_1.position;
+			parking.rotation = parkingPosition2_1.rotation;
+			finish.position = finishPosition2_1.position;
 		} 
 		else if (mapSection == 22) 
 		{
-			truckAndCargo.transform.position = truckPosition2_2.position;
-			truckAndCargo.transform.rotation = truckPosition2_2.rotation;
+			truckAndCargo.position = truckPosition2_2.position;
+			truckAndCargo.rotation = truckPosition2_2.rotation;
 			character.position = characterPosition2_2.position;
 			character.rotation = characterPosition2_2.rotation;
-			checkpoint1.transform.position = checkpoint1Position2_1.position;
-			parking.transform.position = parkingPosition2_2.position;
-			parking.transform.rotation = parkingPosition2_2.rotation;
-			finish.transform.position = finishPosition2_2.position;
+			checkpoint1.position = checkpoint1Position2_1.position;
+			parking.position = parkingPosition2_2.position;
+			parking.rotation = parkingPosition2_2.rotation;
+			finish.position = finishPosition2_2.position;
 		} 
 		else if (mapSection == 31) 
 		{
-			truckAndCargo.transform.position = truckPosition3_1.position;
-			truckAndCargo.transform.rotation = truckPosition3_1.rotation;
+			truckAndCargo.position = truckPosition3_1.position;
+			truckAndCargo.rotation = truckPosition3_1.rotation;
 			character.position = characterPosition3_1.position;
 			character.rotation = characterPosition3_1.rotation;
-			checkpoint1.transform.position = checkpoint1Position3_1.position;
-			parking.transform.position = parkingPosition3_1.position;
-			parking.transform.rotation = parkingPosition3_1.rotation;
-			finish.transform.position = finishPosition3_1.position;
+			checkpoint1.position = checkpoint1Position3_1.position;
+			parking.position = parkingPosition3_1.position;
+			parking.rotation = parkingPosition3_1.rotation;
+			finish.position = finishPosition3_1.position;
 		} 
 		else if (mapSection == 32) 
 		{
-			truckAndCargo.transform.position = truckPosition3_2.position;
-			truckAndCargo.transform.rotation = truckPosition3_2.rotation;
+			truckAndCargo.position = truckPosition3_2.position;
+			truckAndCargo.rotation = truckPosition3_2.rotation;
 			character.position = characterPosition3_2.position;
 			character.rotation = characterPosition3_2.rotation;
-			checkpoint1.transform.position = checkpoint1Position3_1.position;
-			parking.transform.position = parkingPosition3_2.position;
-			parking.transform.rotation = parkingPosition3_2.rotation;
-			finish.transform.position = finishPosition3_2.position;
+			checkpoint1.position = checkpoint1Position3_1.position;
+			parking.position = parkingPosition3_2.position;
+			parking.rotation = parkingPosition3_2.rotation;
+			finish.position = finishPosition3_2.position;
 		} 
 		else if (mapSection == 41) 
 		{
-			truckAndCargo.transform.position = truckPosition4_1.position;
-			truckAndCargo.transform.rotation = truckPosition4_1.rotation;
+			truckAndCargo.position = truckPosition4_1.position;
+			truckAndCargo.rotation = truckPosition4_1.rotation;
 			character.position = characterPosition4_1.position;
 			character.rotation = characterPosition4_1.rotation;
-			checkpoint1.transform.position = checkpoint1Position4_1.position;
-			parking.transform.position = parkingPosition4_1.position;
-			parking.transform.rotation = parkingPosition4_1.rotation;
-			finish.transform.position = finishPosition4_1.position;
+			checkpoint1.position = checkpoint1Position4_1.position;
+			parking.position = parkingPosition4_1.position;
+			parking.rotation = parkingPosition4_1.rotation;
+			finish.position = finishPosition4_1.position;
 		} 
 		else if (mapSection == 42) 
 		{
-			truckAndCargo.transform.position = truckPosition4_2.position;
-			truckAndCargo.transform.rotation = truckPosition4_2.rotation;
+			truckAndCargo.position = truckPosition4_2.position;
+			truckAndCargo.rotation = truckPosition4_2.rotation;
 			character.position = characterPosition4_2.position;
 			character.rotation = characterPosition4_2.rotation;
-			checkpoint1.transform.position = checkpoint1Position4_1.position;
-			parking.transform.position = parkingPosition4_2.position;
-			parking.transform.rotation = parkingPosition4_2.rotation;
-			finish.transform.position = finishPosition4_2.position;
+			checkpoint1.position = checkpoint1Position4_1.position;
+			parking.position = parkingPosition4_2.position;
+			parking.rotation = parkingPosition4_2.rotation;
+			finish.position = finishPosition4_2.position;
 		}
 	}
 }
