@@ -71,9 +71,6 @@ namespace GoogleMobileAds.Api
 
     public class Reward : EventArgs
     {
-        public string Type { get; set; }
-
-        public double Amount { get; set; }
     }
 
     public class AdSize
@@ -150,7 +147,7 @@ namespace GoogleMobileAds.Api
             {
                 loaded = false;
                 Debug.Log("Ads: rewarded video shown");
-                OnAdRewarded?.Invoke(this, new Reward { Type = "reward", Amount = 1 });
+                OnAdRewarded?.Invoke(this, new Reward());
                 OnAdClosed?.Invoke(this, EventArgs.Empty);
             }
         }
